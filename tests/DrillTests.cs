@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using learn_c_sharp;
 using Xunit;
 
 namespace learn_c_sharp.Tests
@@ -16,14 +15,14 @@ namespace learn_c_sharp.Tests
         const string Bug = "********************  BUG DE WINDOWS   *******************";
         const string Title = "GROS BUG DE WINDOWS DE MERDE DE CHIASSE DE TRACE DE PNEU ! xd ";
 
-        static string[] Run(string input, Action act)
+        static string Run(string input, Action act)
         {
             var output = new StringWriter();
             Console.SetIn(new StringReader(input));
             Console.SetOut(output);
             try { act(); }
             finally { Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true }); }
-            return output.ToString().Replace("\r", "").TrimEnd('\n').Split('\n');
+            return output.ToString().Replace("\r", "").TrimEnd('\n');
         }
 
         // Closes each message box, as a user would, and keeps its title.
@@ -50,7 +49,7 @@ namespace learn_c_sharp.Tests
         {
             object code = null;
             var boxes = new List<string>();
-            string[] output;
+            string output;
             using (CloseBoxes(boxes))
                 output = Run("40\n30\n45\n24\n48\n72\n64\n56\n32\n36\n63\n72\n81\n102\n",
                     () => code = typeof(table).Assembly.EntryPoint.Invoke(null, null));
@@ -65,17 +64,16 @@ namespace learn_c_sharp.Tests
                 "ensuite , passons a la table de 9 ! la on rigole moins Monsieur TOTO ! XD",
                 "9x4= ?", "9x7= ?", "9x8= ?", "9x9= ?",
                 "ensuite , passons a la table de 17 ! la on rigole moins Monsieur TOTO ! XD",
-                "17x6= ?"), Lines(output));
+                "17x6= ?"), output);
         }
 
         [Fact]
         public void Misses_climb_to_the_message_box_then_start_again_and_carry_over()
         {
             var boxes = new List<string>();
-            var timer = CloseBoxes(boxes);
             var t = new table();
             int first = 0, second = 0;
-            try
+            using (CloseBoxes(boxes))
             {
                 var output = Run("1\n2\n3\n7\n40\n", () => first = t.table_5(5, 8));
                 Assert.Equal(40, first);
@@ -85,7 +83,7 @@ namespace learn_c_sharp.Tests
                     Black, Bug,
                     string.Format(First, 3), "5x8= ?",
                     string.Format(Second, 7), "5x8= ?",
-                    "40, très bien ZAZA !"), Lines(output));
+                    "40, très bien ZAZA !"), output);
                 Assert.Equal(new[] { Title }, boxes);
 
                 // Two misses are left on the table, so the next miss goes straight to the box.
@@ -93,10 +91,9 @@ namespace learn_c_sharp.Tests
                 Assert.Equal(30, second);
                 Assert.Equal(Lines("5x6= ?", Black, Bug,
                     string.Format(First, 1), "5x6= ?",
-                    "30, très bien ZAZA !"), Lines(output));
+                    "30, très bien ZAZA !"), output);
                 Assert.Equal(new[] { Title, Title }, boxes);
             }
-            finally { timer.Dispose(); }
         }
     }
 }
