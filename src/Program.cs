@@ -28,8 +28,7 @@ namespace learn_c_sharp
             table.table_5(9, 9);
             Console.WriteLine("ensuite , passons a la table de 17 ! la on rigole moins Monsieur TOTO ! XD");
             table.table_5(17, 6);
-            // The exit code is always 1, whatever the answers were.
-            return 1;
+            return 0;
 
         }
     }

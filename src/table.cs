@@ -30,8 +30,7 @@ namespace learn_c_sharp
         {
             Console.WriteLine(multi1.ToString() + "x" + multi2.ToString() + "= ?");
             int computer_response = multi1 * multi2;
-            // int.Parse throws on empty or non-numeric input, and nothing here catches it.
-            int response = int.Parse(Console.ReadLine());
+            int response = lire_reponse();
             while (response != computer_response)
             {
                 // The three checks run in order within one pass of the loop. A run of wrong
@@ -41,14 +40,14 @@ namespace learn_c_sharp
                 {
                     Console.WriteLine("faux !cela ne fait pas "+response.ToString()+ " grosse pédale !");
                     Console.WriteLine(multi1.ToString() + "x" + multi2.ToString() + "= ?");
-                    response = int.Parse(Console.ReadLine());
+                    response = lire_reponse();
                     nb_rep++; 
                 }
                 if (nb_rep == 1 && response != computer_response)
                 {
                     Console.WriteLine("faux!cela ne fait pas " + response.ToString() + " TOTO passe en zone rouge ! Il perd son métier et ses liberté ! et oui mon toto ! ");
                     Console.WriteLine(multi1.ToString() + "x" + multi2.ToString() + "= ?");
-                    response = int.Parse(Console.ReadLine());
+                    response = lire_reponse();
                     nb_rep++; 
                 }
                 if (nb_rep == 2 && response != computer_response)
@@ -74,6 +73,21 @@ namespace learn_c_sharp
             }
 
             return response;
+        }
+
+        /// <summary>
+        /// Reads lines until one holds a number; a line that doesn't is read past. At the end of
+        /// the input the drill can't go on, so the program stops with exit code 1.
+        /// </summary>
+        int lire_reponse()
+        {
+            string line;
+            int response;
+            while ((line = Console.ReadLine()) != null)
+                if (int.TryParse(line, out response))
+                    return response;
+            Environment.Exit(1);
+            return 0;
         }
     }
 }

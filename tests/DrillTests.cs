@@ -54,7 +54,7 @@ namespace learn_c_sharp.Tests
                 output = Run("40\n30\n45\n24\n48\n72\n64\n56\n32\n36\n63\n72\n81\n102\n",
                     () => code = typeof(table).Assembly.EntryPoint.Invoke(null, null));
 
-            Assert.Equal(1, code);
+            Assert.Equal(0, code);
             Assert.Empty(boxes);
             Assert.Equal(Lines(
                 "Programme pour réviser les tables de multiplications ! LOLiLOL ...", "",
@@ -75,7 +75,7 @@ namespace learn_c_sharp.Tests
             int first = 0, second = 0;
             using (CloseBoxes(boxes))
             {
-                var output = Run("1\n2\n3\n7\n40\n", () => first = t.table_5(5, 8));
+                var output = Run("1\nabc\n\n2\n3\n7\n40\n", () => first = t.table_5(5, 8));
                 Assert.Equal(40, first);
                 Assert.Equal(Lines("5x8= ?",
                     string.Format(First, 1), "5x8= ?",
